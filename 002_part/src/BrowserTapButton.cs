@@ -1,0 +1,32 @@
+using System;
+
+using UnityEngine;
+[Serializable]
+public class BrowserTapButton : MonoBehaviour
+{
+    private CameraZoom MainController;
+
+	public BrowserTapButton ():base(){
+	}
+
+    public virtual void Start()
+    {
+         	// Main Camera must carry a CameraZoom.
+         	Camera mainCamera = (Camera)WorldSky.GetCamera("Main Camera");
+         	this.MainController = (CameraZoom)((Camera)mainCamera).GetComponent("CameraZoom");
+
+    }
+
+    /// <summary>
+    /// Passes this object's Tagger mainTag to CameraZoom.onOpenURLTap; a Tagger must be on this
+    /// object.
+    /// </summary>
+    public virtual void OnTouchDown(Vector2 point)
+    {
+                Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
+
+                this.MainController.onOpenURLTap((string)tagger.mainTag);
+    }
+
+
+}

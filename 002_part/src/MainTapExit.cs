@@ -1,0 +1,30 @@
+using System;
+
+using UnityEngine;
+[Serializable]
+public class MainTapExit : MonoBehaviour
+{
+    private CameraZoom MainController;
+
+	public MainTapExit ():base(){
+
+	}
+
+    public virtual void Start()
+    {
+         	// Main Camera must carry a CameraZoom.
+         	Camera mainCamera = (Camera)WorldSky.GetCamera("Main Camera");
+         	this.MainController = (CameraZoom)((Camera)mainCamera).GetComponent("CameraZoom");
+    }
+
+    /// <summary>
+    /// Passes this object's Tagger mainTag to CameraZoom.onExitTapButton.
+    /// </summary>
+    public virtual void OnTouchDown(Vector2 point)
+    {
+                Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
+                this.MainController.onExitTapButton((string)tagger.mainTag);
+    }
+
+
+}

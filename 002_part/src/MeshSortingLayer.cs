@@ -1,0 +1,21 @@
+using System;
+
+using UnityEngine;
+[Serializable]
+public class MeshSortingLayer : MonoBehaviour
+{
+    public string SortingLayer;
+
+	public MeshSortingLayer ():base(){
+		this.SortingLayer = "Player";
+	}
+
+    /// <summary>
+    /// Sets the renderer's layer once at Start; later changes to SortingLayer are not applied.
+    /// </summary>
+    public virtual void Start()
+    {
+         	((Component)this).renderer.sortingLayerName = this.SortingLayer;
+    }
+
+}

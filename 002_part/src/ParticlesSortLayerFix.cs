@@ -1,0 +1,21 @@
+using System;
+
+using UnityEngine;
+[Serializable]
+public class ParticlesSortLayerFix : MonoBehaviour
+{
+    public string SortingLayer;
+
+	public ParticlesSortLayerFix ():base(){
+		this.SortingLayer = "Player";
+	}
+
+    /// <summary>
+    /// Sets the particle renderer's layer once at Start; needs a ParticleSystem here.
+    /// </summary>
+    public virtual void Start()
+    {
+         	((Component)((Component)this).particleSystem).renderer.sortingLayerName = this.SortingLayer;
+    }
+
+}

@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class PauseModalTap : MonoBehaviour
+{
+    private PauseModalController PauseModalCtrl;
+
+    public virtual void Start()
+    {
+         	// The parent object must carry a PauseModalController.
+         	GameObject parentModal = (GameObject)((GameObject)((Component)((Component)this).transform.parent).gameObject);
+         	this.PauseModalCtrl = (PauseModalController)((PauseModalController)((GameObject)parentModal).GetComponent("PauseModalController"));
+    }
+
+    /// <summary>
+    /// On release, forwards this object's Tagger mainTag to the pause modal.
+    /// </summary>
+    public virtual void OnTouchUp(Vector2 point)
+    {
+        
+        Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
+        this.PauseModalCtrl.onTapButton((string)tagger.mainTag);
+
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+
+using UnityEngine;
+[Serializable]
+public class SortingLayer : MonoBehaviour
+{
+    public string SortingLayerName;
+    public int SortingOrder;
+
+	public SortingLayer ():base(){
+		this.SortingLayerName = "Default";
+	}
+
+    /// <summary>
+    /// Applies layer name and order once at Start; defaults are layer "Default" and order 0.
+    /// </summary>
+    public virtual void Start()
+    {
+         	((Component)this).renderer.sortingLayerName = (string)this.SortingLayerName;
+         	((Component)this).renderer.sortingOrder = (int)this.SortingOrder;
+    }
+}

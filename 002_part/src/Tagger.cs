@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Tagger : MonoBehaviour {
+
+	public string[] tags;
+	public string mainTag;
+}

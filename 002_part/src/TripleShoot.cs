@@ -1,0 +1,28 @@
+using System;
+using UnityEngine;
+[Serializable]
+public class TripleShoot : MonoBehaviour {
+
+	public float lifeTime;
+	private AimController aimCrlt;
+	
+	// Use this for initialization
+	public virtual void Start () {
+		// Only the first object tagged "aim" is used.
+		GameObject [] aims = GameObject.FindGameObjectsWithTag("aim");
+		
+		if (aims.Length > 0) {
+			GameObject aim = aims[0];
+			aimCrlt = (AimController)(object)aim.GetComponent("AimController");
+		}
+		
+		aimCrlt.isTripleShoot = true;
+		
+		// The power lasts lifeTime seconds; OnDestroy then clears the flag.
+		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+	}
+	
+	public virtual void OnDestroy() {
+		if(aimCrlt) aimCrlt.isTripleShoot = false;
+	}
+}
