@@ -1,6 +1,10 @@
 using UnityEngine;
 using System.Collections.Generic;
 public partial class TouchInput:MonoBehaviour{
+public LayerMask touchInputMask;
+private List<GameObject> touchList;
+private GameObject[] touchesOld;
+private RaycastHit hit;
 public TouchInput(){
 this.touchList=new List<GameObject>();
 }

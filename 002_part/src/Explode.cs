@@ -63,7 +63,7 @@ public class Explode : MonoBehaviour {
 		worldCamera = WorldSky.GetCamera ("Main Camera");
 		// Shake is resolved by string, so it gives null and throws if the camera has no Shake
 		// component.
-		if (worldCamera)((ar)worldCamera.GetComponent ("Shake")).Shake (.05f, 0.0005f);
+		if (worldCamera)((Shake)worldCamera.GetComponent ("Shake")).Shake (.05f, 0.0005f);
 
 		foreach(GameObject i in hideParts){
 			i.SetActive(false);
