@@ -202,6 +202,14 @@ namespace UnityEngine
 		}
 	}
 
+	/// <summary>The project's layer collision matrix: pairs of layers whose colliders never meet.</summary>
+	public static class Physics2D
+	{
+		internal static readonly HashSet<int> ignored = new HashSet<int>();
+
+		public static void IgnoreLayerCollision(int a, int b) { ignored.Add(a * 32 + b); ignored.Add(b * 32 + a); }
+	}
+
 	/// <summary>The host's side of the engine: scenes, frames, input, and what the game reports.</summary>
 	public static class Engine
 	{
@@ -704,6 +712,7 @@ namespace UnityEngine
 			for (int i = 0; i < shapes.Count; i++)
 				for (int j = i + 1; j < shapes.Count; j++)
 				{
+					if (Physics2D.ignored.Contains(shapes[i].collider.gameObject.layer * 32 + shapes[j].collider.gameObject.layer)) continue;
 					if (!Overlap(shapes[i], shapes[j]) || Related(shapes[i].collider.transform, shapes[j].collider.transform)) continue;
 					Tuple<Collider2D, Collider2D> pair = Tuple.Create(shapes[i].collider, shapes[j].collider);
 					now.Add(pair);
