@@ -40,8 +40,8 @@ public class AimController : UnityEngine.MonoBehaviour {
         UnityEngine.Vector3 mousePos = new UnityEngine.Vector3();
 
         if (useJoystick) {
-            isShooting = mobileJoystick.isPropellerPressed();
-            isProppeling = mobileJoystick.isFirePressed();
+            isShooting = mobileJoystick.isFirePressed();
+            isProppeling = mobileJoystick.isPropellerPressed();
 
             UnityEngine.Vector2 AxePos = mobileJoystick.GetAxePosition();
             mousePos = aimCamera.ViewportToWorldPoint(new UnityEngine.Vector3(AxePos.x, AxePos.y, 5.0f));

@@ -21,6 +21,13 @@ public class EnemyController : MonoBehaviour
 	private SpacialCreator coinsCreator;
 	private float baseLife;
 	
+	/// Called when created, before the first OnEnable
+	public void Awake ()
+	{
+		// baseLife records the inspector life so pooled enemies can be restored to full.
+		this.baseLife = this.life;
+	}
+
 	/// Called on start
 	public void Start () 
 	{
@@ -43,8 +50,6 @@ public class EnemyController : MonoBehaviour
 		// including after pooled reuse.
 		this.coins = Instantiate(this.Coins, this.thisTransform.position, Quaternion.identity) as GameObject;
 		this.coinsCreator = this.coins.GetComponent("SpacialCreator") as SpacialCreator;
-		// baseLife records the inspector life so pooled enemies can be restored to full.
-		this.baseLife = this.life;
 	}
 
 	/// Called each frame fixed
@@ -90,8 +95,8 @@ public class EnemyController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs on every reactivation from the pool, resetting state that a death changed. On the very
-	/// first enable baseLife is still 0, so Start must set life again.
+	/// Runs on every reactivation from the pool, resetting state that a death changed; Awake has
+	/// already taken baseLife from the inspector life.
 	/// </summary>
 	public void OnEnable()
 	{

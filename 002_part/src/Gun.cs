@@ -113,7 +113,7 @@ public class Gun : MonoBehaviour {
 			rb.mass = 3;
 		}else{
 			rb.transform.localScale = new Vector3(.5f, .5f, .5f);
-			rb.mass = 1;
+			rb.mass = fireMass;
 		}
 
 		// The object is activated before the velocity is set, so the velocity is not lost on
