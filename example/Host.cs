@@ -117,7 +117,11 @@ public static class Host
 	/// <summary>The mouse pointer over the object, as the main camera sees it.</summary>
 	public static void Mouse(string name, float dx = 0, float dy = 0)
 	{
-		Vector3 point = Find(name).transform.position + new Vector3(dx, dy, 0);
+		Mouse(Find(name).transform.position + new Vector3(dx, dy, 0));
+	}
+
+	public static void Mouse(Vector3 point)
+	{
 		Engine.mousePosition = Camera.main.WorldToScreenPoint(point);
 		Engine.mousePosition.z = 0;
 	}

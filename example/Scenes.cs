@@ -561,7 +561,7 @@ public static class Scenes
 		ctrl.Coins = coins;
 		enemy.AddComponent<LookingTarget>();
 		enemy.AddComponent<Animator>();
-		Body(enemy, 10);
+		Body(enemy, 20);
 		// The bat adds its own collider at Start.
 		if (collider) Circle(enemy, 0.4f);
 		Particles("Plumes", enemy);

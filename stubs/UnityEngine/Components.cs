@@ -238,10 +238,13 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1;
+		float level = 1;
 		public bool loop;
 		public bool playOnAwake = true;
 		public bool isPlaying;
+
+		/// <summary>Kept within 0 and 1.</summary>
+		public float volume { get { return level; } set { level = Mathf.Clamp01(value); } }
 
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }

@@ -272,7 +272,11 @@ namespace UnityEngine
 		/// <summary>Destroys everything and starts time, input and the log afresh.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject o in objects.ToArray()) o.destroyed = true;
+			foreach (GameObject o in objects.ToArray())
+			{
+				o.destroyed = true;
+				foreach (Component c in o.components) c.destroyed = true;
+			}
 			objects.Clear(); destroyQueue.Clear(); invokes.Clear(); coroutines.Clear(); startQueue.Clear(); contacts.Clear();
 			touches.Clear(); pressed.Clear(); released.Clear(); log.Clear(); errors.Clear();
 			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
