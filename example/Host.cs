@@ -48,21 +48,21 @@ public static class Host
 		return found;
 	}
 
-	/// <summary>The camera whose TouchInput reaches the object: its ray through that point hits it, else the point is in its view.</summary>
+	/// <summary>The camera whose TouchInput reaches the object: the point is on its screen, and its ray there hits the object if any does.</summary>
 	static Camera TouchCamera(GameObject o, Vector3 point)
 	{
-		Camera[] cameras = Camera.allCameras.Where(c => c.GetComponent<TouchInput>() != null).ToArray();
+		Camera[] cameras = Camera.allCameras.Where(c => c.GetComponent<TouchInput>() != null).Where(c =>
+		{
+			Vector3 v = c.WorldToViewportPoint(point);
+			return v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1;
+		}).ToArray();
 		foreach (Camera c in cameras)
 		{
 			RaycastHit hit;
 			if (Physics.Raycast(c.ScreenPointToRay(c.WorldToScreenPoint(point)), out hit, 1000) && hit.transform == o.transform) return c;
 		}
-		foreach (Camera c in cameras)
-		{
-			Vector3 v = c.WorldToViewportPoint(point);
-			if (v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1) return c;
-		}
-		throw new ArgumentException(o.name + " is not where a touch reaches it");
+		if (cameras.Length == 0) throw new ArgumentException(o.name + " is not where a touch reaches it");
+		return cameras[0];
 	}
 
 	static int Finger(string name)

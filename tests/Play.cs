@@ -98,10 +98,16 @@ public abstract class Play : IDisposable
 		return done();
 	}
 
+	/// <summary>Keeps the hero flying about the world's centre while time passes, until done.</summary>
+	protected static bool Hover(float seconds, Func<bool> done = null)
+	{
+		return Chase(() => Find("ItemsFactory"), false, done ?? (() => false), seconds);
+	}
+
 	/// <summary>Shoots the nearest shield open and collects its grass.</summary>
 	protected static void CollectOneGrass()
 	{
-		Wait(1.1f);
+		Hover(1.1f);
 		HeroController hero = Hero;
 		float before = hero.grass;
 		GameObject shield = All("Shield(Clone)").OrderBy(s => (s.transform.position - hero.transform.position).magnitude).First();
