@@ -61,6 +61,7 @@ public abstract class Play : IDisposable
 	/// <summary>The world; from 2 grass on, without the tutorial.</summary>
 	protected void World(int grass = 2, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
 	{
+		Saved("ShownIntro", 1);
 		Saved("currentGrass", grass);
 		Start("World", platform);
 	}

@@ -1,0 +1,158 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The world's rules: shots, damage, pools, the end of a level, pause and ads, tutorial, traps.</summary>
+public class WorldRulesTests : Play
+{
+	[Fact]
+	public void AHeroWithDamageTwoShootsBallsOfMassTwo()
+	{
+		Saved("selectedHero", "zebra");
+		World();
+		Host.Mouse("Hero", 5, 0);
+		Host.Press("Fire1");
+		Wait(0.05f);
+		Assert.Equal(2, All("Ball(Clone)").Single().rigidbody2D.mass);
+	}
+
+	[Fact]
+	public void ATripleShotFiresStraightAndAboutTenDegreesEachSide()
+	{
+		World();
+		Get<AimController>("Aim").isTripleShoot = true;
+		Host.Mouse("Hero", 5, 0);
+		Host.Press("Fire1");
+		Wait(0.05f);
+		float[] angles = All("Ball(Clone)").Select(b => Mathf.Atan2(b.rigidbody2D.velocity.y, b.rigidbody2D.velocity.x) * Mathf.Rad2Deg).OrderBy(a => a).ToArray();
+		Assert.Equal(3, angles.Length);
+		Assert.Equal(10, angles[1] - angles[0], 0);
+		Assert.Equal(10, angles[2] - angles[1], 0);
+		Assert.True(Find("GunTriple").activeInHierarchy);
+	}
+
+	[Fact]
+	public void HitsAndFreezesShareACooldownAndAFreezeBlocksTheControls()
+	{
+		World();
+		HeroController hero = Hero;
+		AimController aim = Get<AimController>("Aim");
+		Hover(2.1f);
+		hero.TakeDamage(10);
+		hero.TakeDamage(10);
+		hero.Freeze();
+		Assert.Equal(90, hero.currentLife);
+		Assert.False(aim.isFrozen);
+		Hover(2.1f);
+		hero.Freeze();
+		Host.Press("Fire1");
+		Host.Press("Fire2");
+		Wait(1);
+		Assert.True(aim.isFrozen);
+		Assert.False(aim.isShooting);
+		hero.TakeDamage(10);
+		Assert.Equal(90, hero.currentLife);
+		Wait(1.2f);
+		Assert.False(aim.isFrozen);
+		hero.TakeDamage(10);
+		Assert.Equal(80, hero.currentLife);
+	}
+
+	[Fact]
+	public void APoolHandsOutItsFirstFreeObjectAndGrowsOnlyWhenAllowed()
+	{
+		World();
+		GameObjectFactory shots = Get<GameObjectFactory>("ShootPool");
+		GameObject first = shots.GetPooledObject();
+		Assert.Same(first, shots.GetPooledObject());
+		first.SetActive(true);
+		Assert.NotSame(first, shots.GetPooledObject());
+		for (int i = 0; i < 20; i++) shots.GetPooledObject().SetActive(true);
+		Assert.Equal(21, shots.GetCurrentActivesCount());
+		GameObjectFactory chickens = Get<GameObjectFactory>("ChickenPool");
+		chickens.Load();
+		for (int i = 0; i < 6; i++) chickens.GetPooledObject().SetActive(true);
+		Assert.Null(chickens.GetPooledObject());
+	}
+
+	[Fact]
+	public void ThePowerThatUnlocksEndsTheLevelIntoTheMenuAndAPageIntoTheComic()
+	{
+		Saved("currentCoins", 10);
+		World(grass: 24);
+		CollectOneGrass();
+		Wait(0.1f);
+		Assert.Equal("MainMenu", Scene);
+		Assert.Equal(25, GameState.GetCurrent("grass"));
+		Assert.True(GameState.GetCurrent("coins") >= 10);
+		Assert.True(Find("PuModal").activeInHierarchy);
+		Saved("lastPageShown", 0);
+		World(grass: 49);
+		CollectOneGrass();
+		Wait(0.1f);
+		Assert.Equal("Comic", Scene);
+		Assert.Equal("2", Text("PageNumber"));
+	}
+
+	[Fact]
+	public void RetryAndExitSaveAndEveryThirdLeavesThroughAnAd()
+	{
+		World();
+		Tap("Pause");
+		Tap("retry");
+		Wait(0.1f);
+		Assert.Equal("World", Scene);
+		Tap("Pause");
+		Tap("exit");
+		Wait(0.1f);
+		Assert.Equal("MainMenu", Scene);
+		Assert.DoesNotContain(Engine.log, l => l.StartsWith("Ad: full-screen"));
+		Start("World");
+		Tap("Pause");
+		Tap("exit");
+		Wait(0.1f);
+		Assert.Contains("Ad: full-screen ad shown and closed", Engine.log);
+		Assert.Equal("MainMenu", Scene);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, GameState.AdsCounter);
+	}
+
+	[Fact]
+	public void WithOneGrassTheTutorialResumesAtTheOkStep()
+	{
+		World(grass: 1);
+		Assert.True(Find("Step3").activeInHierarchy);
+		Assert.True(WorldSky.IsOnTutorial);
+		Wait(0.5f);
+		Assert.True(Find("Step3").activeInHierarchy);
+		Tap("OK");
+		Assert.True(Find("Step4").activeInHierarchy);
+		Assert.False(Find("Step3").activeInHierarchy);
+	}
+
+	[Fact]
+	public void AShieldedHeroTakesNoHarmFromTraps()
+	{
+		World(grass: 50);
+		Hero.hasShield = true;
+		Hover(4.1f);
+		GameObject spikes = All("Spikes(Clone)").Single();
+		Chase(() => spikes, false, () => false, 6);
+		Assert.Equal(100, Hero.currentLife);
+	}
+
+	[Fact]
+	public void TimeStopHoldsTheEnemies()
+	{
+		World(grass: 1);
+		Tap("OK");
+		Hover(6, () => All("Chicken(Clone)").Any());
+		GameObject chicken = All("Chicken(Clone)").Single();
+		Hero.isTimeStop = true;
+		Wait(0.1f);
+		Vector3 held = chicken.transform.position;
+		Wait(1);
+		Assert.InRange((chicken.transform.position - held).magnitude, 0, 0.1f);
+		Assert.True(Find("TimeEffect").activeInHierarchy);
+	}
+}
