@@ -155,4 +155,62 @@ public class WorldRulesTests : Play
 		Assert.InRange((chicken.transform.position - held).magnitude, 0, 0.1f);
 		Assert.True(Find("TimeEffect").activeInHierarchy);
 	}
+
+	[Fact]
+	public void OnAndroidTheTutorialHighlightsTheJoystickUntilTheGrassIsInView()
+	{
+		World(grass: 0, platform: RuntimePlatform.Android);
+		Wait(0.6f);
+		Assert.InRange(Get<SpriteRenderer>("PropellerButton").color.a, 0.1f, 0.9f);
+		Assert.Equal(1, Get<SpriteRenderer>("FireButton").color.a);
+	}
+
+	[Fact]
+	public void CloudsDriftInAndTheDestroyerSendsThemBackToThePool()
+	{
+		World();
+		Hover(4.1f);
+		GameObject cloud = All("Cloud(Clone)").Single();
+		Assert.InRange(cloud.transform.position.x, -30, -28);
+		Assert.True(Hover(40, () => !cloud.activeSelf));
+		Assert.InRange(cloud.transform.position.x, 26, 31);
+	}
+
+	/// <summary>Waits, flying, for a trap cloud carrying that trap, then flies into the trap.</summary>
+	GameObject Trap(string name)
+	{
+		World(grass: 350);
+		Assert.True(Hover(60, () => All(name).Any()));
+		GameObject trap = All(name).First();
+		HeroController hero = Hero;
+		Chase(() => trap, false, () => hero.currentLife < hero.life || (hero.transform.position - trap.transform.position).magnitude < 0.3f, 20);
+		return trap;
+	}
+
+	[Fact]
+	public void TheStickDragsTheHeroAlong()
+	{
+		GameObject stick = Trap("Stick(Clone)");
+		Wait(0.5f);
+		Assert.Equal(stick.transform.position.x, Find("Hero").transform.position.x, 2);
+	}
+
+	[Fact]
+	public void TheBombExplodesOnceHurtsAndResets()
+	{
+		GameObject bomb = Trap("Bomb(Clone)");
+		Assert.Equal(80, Hero.currentLife);
+		Assert.False(bomb.GetComponent<SpriteRenderer>().enabled);
+		Wait(0.6f);
+		Assert.False(bomb.activeSelf);
+		Assert.True(bomb.GetComponent<SpriteRenderer>().enabled);
+	}
+
+	[Fact]
+	public void TheElectricTrapStrikesWithABoltAndHurts()
+	{
+		Trap("Electric(Clone)");
+		Assert.Equal(90, Hero.currentLife);
+		Assert.Equal(10, All("ElectricShock(Clone)").Single().GetComponent<LineRenderer>().positions.Count);
+	}
 }

@@ -79,7 +79,11 @@ public class WorldTests : Play
 		Camera camera = Camera.main;
 		Assert.InRange(camera.orthographicSize, 9, 10);
 		Assert.Equal(System.Math.Min(hero.transform.position.x, 26 - camera.orthographicSize * camera.aspect), camera.transform.position.x, 1);
+		Assert.InRange(Find("head").transform.localRotation.eulerAngles.z, 320, 340);
 		Assert.Equal("000000", Text("CoinsCounter"));
+		hero.coinsBy2 = true;
+		Wait(0.05f);
+		Assert.Equal("000000 [x2]", Text("CoinsCounter"));
 	}
 
 	[Fact]
@@ -122,6 +126,9 @@ public class WorldTests : Play
 		Assert.Equal(2, enemy.life);
 		Assert.True(Chase(() => chicken, true, () => enemy.life < 2 || enemy.isDead));
 		Assert.Equal(1, enemy.life);
+		ParticleSystem split = All("BallSplit(Clone)").Last().GetComponent<ParticleSystem>();
+		Assert.True(split.isPlaying);
+		Assert.NotEqual(Color.white, split.startColor);
 		Assert.True(Chase(() => chicken, true, () => enemy.isDead));
 		Assert.True(All("Coin(Clone)").Length > 0);
 		Wait(1);
@@ -139,6 +146,10 @@ public class WorldTests : Play
 		Chase(() => chicken, false, () => hero.currentLife < hero.life, 20);
 		Assert.Equal(80, hero.currentLife);
 		Assert.True(Find("Hurt").activeInHierarchy);
+		Wait(0.05f);
+		Color border = All("HealthLine(Clone)").First().GetComponent<Renderer>().material.color;
+		Assert.Equal(0.8f, border.g, 2);
+		Assert.Equal(0.2f, border.r, 2);
 		Chase(() => chicken, false, () => hero.currentLife <= 0, 60);
 		Assert.False(Find("jetpack").activeInHierarchy);
 		Assert.Null(Find("head").transform.parent);
