@@ -28,7 +28,6 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5;
-		public bool orthographic = true;
 
 		public float aspect { get { return Screen.width / (float)Screen.height; } }
 
@@ -129,7 +128,7 @@ namespace UnityEngine
 
 	public class BoxCollider2D : Collider2D
 	{
-		public Vector2 size = Vector2.one;
+		public Vector2 size = new Vector2(1, 1);
 
 		public override Bounds bounds
 		{
@@ -160,7 +159,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject;
 		public Rigidbody2D rigidbody;
-		public Collider2D collider;
 	}
 
 	public class Collider : Component

@@ -15,9 +15,9 @@ namespace UnityEngine
 {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Escape, R, Mouse0 }
+	public enum KeyCode { Escape, R }
 
-	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
 	public enum SystemLanguage { English, Spanish, Unknown }
 
@@ -132,7 +132,6 @@ namespace UnityEngine
 			return Values.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
 		public static float GetFloat(string key) { return GetFloat(key, 0); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
@@ -141,7 +140,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { Values[key] = value; }
 		public static void SetFloat(string key, float value) { Values[key] = value; }
 		public static void SetString(string key, string value) { Values[key] = value; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteAll() { Values.Clear(); }
 
 		public static void Save()
@@ -734,8 +732,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					Send(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, rigidbody = b.body, collider = b });
-					if (Live(a) && Live(b)) Send(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, rigidbody = a.body, collider = a });
+					Send(a.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = b.gameObject, rigidbody = b.body });
+					if (Live(a) && Live(b)) Send(b.gameObject, "OnCollisionEnter2D", new Collision2D { gameObject = a.gameObject, rigidbody = a.body });
 				}
 			}
 		}

@@ -76,8 +76,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer;
 
-		public GameObject() : this("New Game Object") { }
-
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -138,10 +136,6 @@ namespace UnityEngine
 			components.Add(c);
 			return c;
 		}
-
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
@@ -243,8 +237,6 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
-		public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
-
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
@@ -258,8 +250,6 @@ namespace UnityEngine
 		{
 			Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
 		}
-
-		public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => i.target == this && i.method == methodName); }
 	}
 
 	public sealed class Transform : Component, IEnumerable
@@ -272,7 +262,6 @@ namespace UnityEngine
 		public Vector3 localScale = Vector3.one;
 
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 
 		/// <summary>Keeps the world position, rotation and scale.</summary>
 		public Transform parent
