@@ -107,6 +107,17 @@ public class ProgressRulesTests : Play
 public class MenuRulesTests : Play
 {
 	[Fact]
+	public void TheVeryFirstStartOpensTheIntroComicAndLaterStartsDoNot()
+	{
+		Start();
+		Wait(3.2f);
+		Assert.Equal("Comic", Scene);
+		Start();
+		Wait(3.2f);
+		Assert.Equal("MainMenu", Scene);
+	}
+
+	[Fact]
 	public void EscapeTogglesTheExitAlertWhichBlocksTapsAndNoClosesAndYesQuits()
 	{
 		MainMenu();
