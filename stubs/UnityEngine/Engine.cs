@@ -738,13 +738,9 @@ namespace UnityEngine
 			}
 		}
 
-		static bool Live(Collider2D c) { return !c.destroyed && c.enabled && c.gameObject.activeInHierarchy; }
+		static void Send(GameObject o, string message, object arg) { o.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver); }
 
-		static void Send(GameObject o, string message, object arg)
-		{
-			foreach (Component c in o.components.ToArray())
-				if (c is MonoBehaviour && !c.destroyed) Call((MonoBehaviour)c, message, arg);
-		}
+		static bool Live(Collider2D c) { return !c.destroyed && c.enabled && c.gameObject.activeInHierarchy; }
 
 		static bool Related(Transform a, Transform b)
 		{
