@@ -194,11 +194,12 @@ public class WorldTests : Play
 	[Fact]
 	public void PauseStopsTimeAndMusicUntilResume()
 	{
-		World();
+		World(platform: RuntimePlatform.Android);
 		Tap("Pause");
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Find("PauseModal").activeInHierarchy);
 		Assert.False(Find("Pause").activeInHierarchy);
+		Assert.False(Find("MobileJoystick(Clone)").activeInHierarchy);
 		Assert.False(Find("Music").GetComponent<AudioSource>().isPlaying);
 		Assert.False(Camera.main.GetComponent<AudioSource>().isPlaying);
 		Assert.Contains("pause", AdsController.current.banners);
@@ -206,6 +207,7 @@ public class WorldTests : Play
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Find("PauseModal").activeInHierarchy);
 		Assert.True(Find("Pause").activeInHierarchy);
+		Assert.True(Find("MobileJoystick(Clone)").activeInHierarchy);
 		Assert.True(Find("Music").GetComponent<AudioSource>().isPlaying);
 		Assert.DoesNotContain("pause", AdsController.current.banners);
 	}

@@ -15,7 +15,7 @@ public class PauseModalController : MonoBehaviour
 
 	public virtual void Start()
 	{
-		MobileJoystick = GameObject.Find("MobileJoystick");
+		MobileJoystick = GameObject.Find("MobileJoystick(Clone)");
 		GameObject musicGo = GameObject.Find("Music");
 		BackMusic = musicGo.GetComponent("MusicController") as MusicController;
 	}
