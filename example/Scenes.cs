@@ -401,6 +401,7 @@ public static class Scenes
 		GameObject joystick = Make("MobileJoystick", null, 0, 0, 5);
 		MobileJoystick joystickCtrl = joystick.AddComponent<MobileJoystick>();
 		GameObject stickAxe = Sprite("Stick", joystick, 0, 0, 3, 3);
+		stickAxe.GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0.5f);
 		joystickCtrl.AxeControl = stickAxe.AddComponent<MobileJoystickAxe>();
 		joystickCtrl.AxeControl.knob = Sprite("Knob", stickAxe, 0, 0, 0.3f, 0.3f, -0.1f).transform;
 		joystickCtrl.FireButton = JoystickButton("FireButton", joystick, "fire", 0.9f);
