@@ -310,7 +310,7 @@ public static class Scenes
 		humming.shootDistance = 6;
 		humming.Pin = pin;
 		humming.speed = 6;
-		GameObject bat = Enemy("Bat", coins, false);
+		GameObject bat = Enemy("Bat", coins, true);
 		bat.AddComponent<BatController>().timeSucking = 2;
 		Off(Particles("Blood", bat).gameObject);
 		OwlController owl = Enemy("Owl", coins).AddComponent<OwlController>();
@@ -555,7 +555,7 @@ public static class Scenes
 		grid.blockSize = 13;
 	}
 
-	static GameObject Enemy(string name, GameObject coins, bool collider = true)
+	static GameObject Enemy(string name, GameObject coins, bool trigger = false)
 	{
 		GameObject enemy = Tag(Sprite(name, null, 0, 0, 1, 1), "enemy");
 		EnemyController ctrl = enemy.AddComponent<EnemyController>();
@@ -563,8 +563,7 @@ public static class Scenes
 		enemy.AddComponent<LookingTarget>();
 		enemy.AddComponent<Animator>();
 		Body(enemy, 20);
-		// The bat adds its own collider at Start.
-		if (collider) Circle(enemy, 0.4f);
+		Circle(enemy, 0.4f, trigger);
 		Particles("Plumes", enemy);
 		return Prefab(enemy);
 	}

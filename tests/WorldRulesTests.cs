@@ -157,12 +157,46 @@ public class WorldRulesTests : Play
 	}
 
 	[Fact]
+	public void ABatLatchesOntoTheHeroLetsGoAfterItsSuckingTimeAndAShotOneComesBackAtFullLife()
+	{
+		System.IO.StringWriter errors = new System.IO.StringWriter();
+		Engine.errorOutput = errors;
+		World(grass: 300);
+		CollectOneGrass();
+		Assert.True(Hover(30, () => All("Bat(Clone)").Any()));
+		GameObject bat = All("Bat(Clone)").First();
+		GameObject blood = bat.transform.Find("Blood").gameObject;
+		Assert.True(Chase(() => bat, false, () => blood.activeSelf, 20));
+		Assert.Equal("Hero", bat.transform.parent.name);
+		Hover(1.5f);
+		Assert.True(blood.activeSelf);
+		Hover(0.6f);
+		Assert.Null(bat.transform.parent);
+		Assert.False(blood.activeSelf);
+		EnemyController enemy = bat.GetComponent<EnemyController>();
+		Assert.True(Chase(() => bat, true, () => enemy.isDead));
+		Assert.True(All("Coin(Clone)").Length > 0);
+		Wait(1);
+		Assert.False(bat.activeSelf);
+		bat.SetActive(true);
+		Assert.Equal(2, enemy.life);
+		Assert.Empty(errors.ToString());
+	}
+
+	[Fact]
 	public void OnAndroidTheTutorialHighlightsTheJoystickUntilTheGrassIsInView()
 	{
 		World(grass: 0, platform: RuntimePlatform.Android);
 		Wait(0.6f);
 		Assert.InRange(Get<SpriteRenderer>("PropellerButton").color.a, 0.1f, 0.9f);
+		Assert.InRange(Get<SpriteRenderer>("Stick").color.a, 0.55f, 0.95f);
 		Assert.Equal(1, Get<SpriteRenderer>("FireButton").color.a);
+		Host.Down("Stick", 0.83f, -0.87f);
+		Host.Down("PropellerButton");
+		Wait(9.6f);
+		Assert.True(Find("Step1").activeInHierarchy);
+		Wait(1.1f);
+		Assert.InRange(Get<SpriteRenderer>("Stick").color.a, 0.5f, 0.55f);
 	}
 
 	[Fact]

@@ -24,8 +24,8 @@ public class BatController : MonoBehaviour
 		this.target = GameObject.Find("Hero").transform;
 		this.blood = this.transform.Find("Blood").gameObject;
 		this.anim = GetComponent("Animator") as Animator;
-		// The collider is added at runtime, so the prefab must not already carry one or the bat
-		// ends up with two.
+		// The solid collider is added at runtime, beside the prefab's own trigger that catches the
+		// hero.
 		this.batCollider = gameObject.AddComponent("CircleCollider2D") as CircleCollider2D;
 		this.batCollider.radius = 0.4f;
 		this.rigidb = this.rigidbody2D;

@@ -715,10 +715,11 @@ namespace UnityEngine
 				for (int j = i + 1; j < shapes.Count; j++)
 				{
 					if (Physics2D.ignored.Contains(shapes[i].collider.gameObject.layer * 32 + shapes[j].collider.gameObject.layer)) continue;
-					if (!Overlap(shapes[i], shapes[j]) || Related(shapes[i].collider.transform, shapes[j].collider.transform)) continue;
+					if (!Overlap(shapes[i], shapes[j])) continue;
 					Tuple<Collider2D, Collider2D> pair = Tuple.Create(shapes[i].collider, shapes[j].collider);
 					now.Add(pair);
-					if (!contacts.Contains(pair)) began.Add(pair);
+					// A parent and its child do not begin a contact, but one they had goes on while they are joined.
+					if (!contacts.Contains(pair) && !Related(shapes[i].collider.transform, shapes[j].collider.transform)) began.Add(pair);
 				}
 			contacts = now;
 			foreach (Tuple<Collider2D, Collider2D> pair in began)
