@@ -120,11 +120,11 @@ public static class Build
 		return camera;
 	}
 
-	/// <summary>Casts the touches through this camera; the mask's value is the ray's length, as the script passes it.</summary>
+	/// <summary>Casts the touches through this camera onto the Default layer, where every touch target is.</summary>
 	public static TouchInput Touches(Camera camera)
 	{
 		TouchInput input = camera.gameObject.AddComponent<TouchInput>();
-		input.touchInputMask = 1000;
+		input.touchInputMask = 1 << 0;
 		return input;
 	}
 

@@ -59,7 +59,7 @@ public static class Host
 		foreach (Camera c in cameras)
 		{
 			RaycastHit hit;
-			if (Physics.Raycast(c.ScreenPointToRay(c.WorldToScreenPoint(point)), out hit, 1000) && hit.transform == o.transform) return c;
+			if (Physics.Raycast(c.ScreenPointToRay(c.WorldToScreenPoint(point)), out hit, Mathf.Infinity, c.GetComponent<TouchInput>().touchInputMask) && hit.transform == o.transform) return c;
 		}
 		if (cameras.Length == 0) throw new ArgumentException(o.name + " is not where a touch reaches it");
 		return cameras[0];

@@ -18,6 +18,10 @@ public class WorldTests : Play
 		Assert.False(fire.pressed);
 		Host.Up("FireButton");
 		Wait(0.1f);
+		Find("FireButton").layer = Scenes.HeroLayer;
+		Host.Down("FireButton");
+		Wait(0.1f);
+		Assert.False(fire.pressed);
 	}
 
 	[Fact]

@@ -9,8 +9,8 @@ public TouchInput(){
 this.touchList=new List<GameObject>();
 }
 private void  Update(){
-// With zero touches nothing runs, so lifting every finger sends no exit.
-if(Input.touchCount>0){
+// With zero touches it runs once more while objects are still listed, so lifting every finger sends their exit.
+if(Input.touchCount>0||this.touchList.Count>0){
 // Snapshot last frame's hits before rebuilding, so objects no longer under any finger can be told
 // the touch left them.
 this.touchesOld=new GameObject[this.touchList.Count];
@@ -18,7 +18,7 @@ this.touchList.CopyTo(this.touchesOld);
 this.touchList.Clear();
 foreach(Touch touch in Input.touches){
 Ray _Ray=this.camera.ScreenPointToRay(touch.position);
-if(Physics.Raycast(_Ray,out this.hit,this.touchInputMask)){
+if(Physics.Raycast(_Ray,out this.hit,Mathf.Infinity,this.touchInputMask)){
 GameObject _GameObject=this.hit.transform.gameObject;
 this.touchList.Add(_GameObject);
 if(touch.phase==TouchPhase.Began){

@@ -152,14 +152,14 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		/// <summary>The nearest enabled BoxCollider on an active scene object that the ray crosses within maxDistance.</summary>
-		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance)
+		/// <summary>The nearest enabled BoxCollider on an active scene object of a layer in layerMask that the ray crosses within maxDistance.</summary>
+		public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance, int layerMask)
 		{
 			hit = new RaycastHit();
 			float best = float.MaxValue;
 			foreach (GameObject o in Engine.objects.ToArray())
 			{
-				if (!o.activeInHierarchy) continue;
+				if (!o.activeInHierarchy || (layerMask & 1 << o.layer) == 0) continue;
 				foreach (Component c in o.components)
 				{
 					BoxCollider box = c as BoxCollider;
