@@ -67,8 +67,8 @@ public class BombController : MonoBehaviour
          	this.anim.SetTrigger("Explode");
          	this.thisAudio.Play();
          	if ((bool)this.cameraShake) this.cameraShake.Shake(0.05f, 0.0005f);
-                    // After half a second the trap is deactivated and its sprite and body
-                    // restored.
+                    // After half a second the trap is deactivated and its sprite, body, trigger
+                    // and size restored.
                     this.Invoke("DestroyMe", 0.5f);
     }
 
@@ -77,6 +77,8 @@ public class BombController : MonoBehaviour
                 this.trap.SetActive(false);
          	this.trap.rigidbody2D.isKinematic = false;
          	this.trapRender.enabled = true;
+         	((Collider2D)((Component)this).gameObject.collider2D).enabled = true;
+         	this.thisTransform.localScale = (Vector3)new Vector3(1f, 1f, 1f);
                 if((bool)this.anim) this.anim.ResetTrigger("Explode");
     }
 
