@@ -17,6 +17,9 @@ public class MobileJoystick : MonoBehaviour
 	private bool FireTilting;
 	private bool PropelTilting;
 	private float tiltSpeed = 1;
+	private System.Collections.IEnumerator AxeFade;
+	private System.Collections.IEnumerator FireFade;
+	private System.Collections.IEnumerator PropelFade;
 
 	public virtual void Start()
 	{
@@ -83,13 +86,15 @@ public class MobileJoystick : MonoBehaviour
 		{
 			case "axe":
 				CancelInvoke("TiltFadeAxe");
+				if (AxeFade != null) StopCoroutine(AxeFade);
 				AxeTilting = false;
-				// Only the axe fades back, over half of tiltSpeed. Propeller and fire snap
-				// straight to the alpha saved in Start.
+				// The running fade stops first. Only the axe fades back, over half of tiltSpeed.
+				// Propeller and fire snap straight to the alpha saved in Start.
 				StartCoroutine_Auto(TiltFade(1, AxeAlpha, tiltSpeed / 2, AxeSp));
 				break;
 			case "propeller":
 				CancelInvoke("TiltFadePropel");
+				if (PropelFade != null) StopCoroutine(PropelFade);
 				PropelTilting = false;
 				float alpha = PropelAlpha;
 				Color color = PropelSp.color;
@@ -98,6 +103,7 @@ public class MobileJoystick : MonoBehaviour
 				break;
 			case "fire":
 				CancelInvoke("TiltFadeFire");
+				if (FireFade != null) StopCoroutine(FireFade);
 				FireTilting = false;
 				float alpha_ = FireAlpha;
 				Color color_ = FireSp.color;
@@ -109,17 +115,17 @@ public class MobileJoystick : MonoBehaviour
 
 	public virtual void TiltFadeAxe()
 	{
-		StartCoroutine_Auto(TiltFade(AxeAlpha, 1, tiltSpeed, AxeSp));
+		StartCoroutine_Auto(AxeFade = TiltFade(AxeAlpha, 1, tiltSpeed, AxeSp));
 	}
 
 	public virtual void TiltFadeFire()
 	{
-		StartCoroutine_Auto(TiltFade(0.1f, FireAlpha, tiltSpeed, FireSp));
+		StartCoroutine_Auto(FireFade = TiltFade(0.1f, FireAlpha, tiltSpeed, FireSp));
 	}
 
 	public virtual void TiltFadePropel()
 	{
-		StartCoroutine_Auto(TiltFade(0.1f, PropelAlpha, tiltSpeed, PropelSp));
+		StartCoroutine_Auto(PropelFade = TiltFade(0.1f, PropelAlpha, tiltSpeed, PropelSp));
 	}
 
 	/// <summary>

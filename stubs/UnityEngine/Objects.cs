@@ -236,6 +236,8 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return StartCoroutine(routine); }
 
+		public void StopCoroutine(IEnumerator routine) { Engine.coroutines.RemoveAll(c => c.owner == this && c.routine == routine); }
+
 		public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
 
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
