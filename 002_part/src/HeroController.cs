@@ -109,7 +109,7 @@ public class HeroController : MonoBehaviour {
 
 	public void Update () {
 
-		if(currentHero){
+		if(currentHero && aim){
 			Vector3 target = aimTransform.position;
 			target -= thisTransform.position;
 			AnimateFlying(target);
