@@ -51,8 +51,9 @@ public class CameraZoom : MonoBehaviour {
 		stringKeys = (StringKeys)GameObject.Find("StringKeys").GetComponent("StringKeys");
 
 		// LoadLevel does not stop Start, so the rest of this method still runs before the comic
-		// scene loads.
-		if (GameState.ShowIntroComic())
+		// scene loads; only the main banner stays hidden.
+		bool showIntro = GameState.ShowIntroComic();
+		if (showIntro)
 		{
 			HideAd();
 			Application.LoadLevel("Comic");
@@ -87,7 +88,7 @@ public class CameraZoom : MonoBehaviour {
 		Settings = (SpriteRenderer)SettingsObj.GetComponent(typeof(SpriteRenderer));
 		takeoffText = TakeOffObj.GetComponentsInChildren(typeof(TextMesh));
 
-		AdsController.current.ShowBanner("main");
+		if (!showIntro) AdsController.current.ShowBanner("main");
 	}
 	
 	// This is called once per frame
