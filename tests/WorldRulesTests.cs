@@ -193,8 +193,9 @@ public class WorldRulesTests : Play
 		Assert.Equal(1, Get<SpriteRenderer>("FireButton").color.a);
 		Host.Down("Stick", 0.83f, -0.87f);
 		Host.Down("PropellerButton");
-		Wait(9.6f);
+		Wait(9.4f);
 		Assert.True(Find("Step1").activeInHierarchy);
+		Assert.Equal(1, Get<SpriteRenderer>("PropellerButton").color.a);
 		Wait(1.1f);
 		Assert.InRange(Get<SpriteRenderer>("Stick").color.a, 0.5f, 0.55f);
 	}
@@ -238,6 +239,9 @@ public class WorldRulesTests : Play
 		Wait(0.6f);
 		Assert.False(bomb.activeSelf);
 		Assert.True(bomb.GetComponent<SpriteRenderer>().enabled);
+		Transform blast = bomb.transform.Find("BombBlast");
+		Assert.True(blast.collider2D.enabled);
+		Assert.Equal(new Vector3(1, 1, 1), blast.localScale);
 	}
 
 	[Fact]
