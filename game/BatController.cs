@@ -68,10 +68,8 @@ public class BatController : MonoBehaviour
 	}
 	
 	/// If true, it attachs itself to hero
-	public void AttachToHero(object _attached)
+	public void AttachToHero(bool attached)
 	{
-		// Accepts any value Convert.ToBoolean understands, such as bool or a numeric 0/1.
-		bool attached = System.Convert.ToBoolean(_attached);
 		this.attached = attached;
 		this.anim.SetBool ("Attached", attached);
 		// The collider is turned off while attached so the bat cannot re-trigger the attach while

@@ -57,18 +57,16 @@ public class ComicControls : MonoBehaviour
 	}
 
 	/// Update the components on differents pages
-	public void UpdateActives (object currentPage, object lastPage)
+	public void UpdateActives (int currentPage, int lastPage)
 	{
 		next.SetActive(true);
 		prev.SetActive(true);
-		// Arguments are boxed ints, so object.Equals compares values; passing a non-int type would
-		// never match 0.
-		if (object.Equals(currentPage, 0))
+		if (currentPage == 0)
 		{
 			prev.SetActive (false);
 		}
 		// On a single page both conditions hold, leaving next and prev hidden.
-		if (object.Equals(currentPage, lastPage))
+		if (currentPage == lastPage)
 		{
 			next.SetActive(false);
 		}

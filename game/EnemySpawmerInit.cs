@@ -44,11 +44,11 @@ public class EnemySpawmerInit : MonoBehaviour
 	}
 	
 	/// Active or deactive spawmers
-	public void ActivateSpawmers (object active) 
+	public void ActivateSpawmers (bool active) 
 	{
 		for (int i = 0; i < this.Spawmers.Length ; i++) 
 		{
-			this.Spawmers[i].SetActive((bool)active);
+			this.Spawmers[i].SetActive(active);
 		}
 	}
 	

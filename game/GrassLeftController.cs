@@ -67,12 +67,12 @@ public class GrassLeftController : MonoBehaviour
 	/// <summary>
 	/// from is never read; the alpha jumps straight to to.
 	/// </summary>
-	public virtual void FadeAll(object from, object to)
+	public virtual void FadeAll(float from, float to)
 	{
 		foreach (Transform t in msg.transform)
 		{
 			Color tColor = t.gameObject.renderer.material.color;
-			tColor.a = Convert.ToSingle(to);
+			tColor.a = to;
 			t.gameObject.renderer.material.color = tColor;
 		}
 	}

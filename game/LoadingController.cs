@@ -39,15 +39,15 @@ public class LoadingController : MonoBehaviour
 	}
 	
 	//Fading function
-	public IEnumerator Fade (object from, object to, float aTime) 
+	public IEnumerator Fade (float from, float to, float aTime) 
 	{
 	    float t = 0.0f;
 	    while (t < 1.0f)
 	    {
-	        float alpha = Mathf.Lerp( System.Convert.ToSingle(from), System.Convert.ToSingle(to), t );
+	        float alpha = Mathf.Lerp( from, to, t );
 	        RendererSp.color = new Color(0,0,0,alpha);
 	        // The text fades only when fading in, so Hide leaves the text's colour as it is.
-	        if (System.Convert.ToSingle(from) == 0f)
+	        if (from == 0f)
 	        	TextLoading.renderer.material.color = new Color(1,1,1,alpha);
 	       
 	        yield return null;
