@@ -30,7 +30,7 @@ public class AimController : UnityEngine.MonoBehaviour {
 		{
 		    useJoystick = true;
             // Initialise Mobile Joystick
-            iMobileJoystick = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(NewMobileJoystick, new UnityEngine.Vector3(0,0,5), UnityEngine.Quaternion.Euler(new UnityEngine.Vector3(0,0,0)));
+            iMobileJoystick = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(NewMobileJoystick, new UnityEngine.Vector3(0,0,5), UnityEngine.Quaternion.identity);
 		 	mobileJoystick = iMobileJoystick.GetComponent("MobileJoystick") as MobileJoystick;
 		}				
 	}

@@ -35,16 +35,14 @@ public class CameraPageMove : MonoBehaviour {
 		
 		// The position is clamped to minY..maxY after every move.
 		if (this.transform.position.y > maxY) {
-			float y = maxY;
 			Vector3 a = this.transform.position;
-			a.y = y;
+			a.y = maxY;
 			this.transform.position = a;
 		}
 		
 		if (this.transform.position.y < minY) {
-			float y = minY;
 			Vector3 a = this.transform.position;
-			a.y = y;
+			a.y = minY;
 			this.transform.position = a;
 		}
 		

@@ -22,8 +22,8 @@ public class CloudFactory : MonoBehaviour {
 
 	public void Start () {
 		// Availability is read once at start, so changes during play don't affect spawning.
-		hasPowerups = WorldSky.GetAvailablePowerups().length <= 0 ? false : true;
-		hasTraps = WorldSky.GetAvailableTraps().length <= 0 ? false : true;
+		hasPowerups = WorldSky.GetAvailablePowerups().length > 0;
+		hasTraps = WorldSky.GetAvailableTraps().length > 0;
 		// Spawning starts after spawmTime and repeats every spawmTime seconds.
 		InvokeRepeating("SpamClouds",spawmTime, spawmTime );
 	}

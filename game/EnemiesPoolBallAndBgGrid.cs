@@ -172,22 +172,22 @@ public class BgGridCreator : MonoBehaviour
 	
 	public void CreateGrid()
 	{
-		float num = gridSize.x / 2;
-		float num2 = gridSize.y / 2;
+		float halfWidth = gridSize.x / 2;
+		float halfHeight = gridSize.y / 2;
 		float size = blockSize;
 		
 		// Inclusive bounds. A gridSize.x of 10 gives 11 columns at -5..5, and 5 gives 6 columns at
 		// -2.5..2.5.
-		for(float i = (-num); i <= num; i += 1)
+		for(float i = (-halfWidth); i <= halfWidth; i += 1)
 		{
 			var x = i * size;
 			
-			for(float j = (-num2); j <= num2; j += 1)
+			for(float j = (-halfHeight); j <= halfHeight; j += 1)
 			{
 				var y = j * size;
-				var obj = (GameObject)(Instantiate(BlockBG,
+				var obj = (GameObject)Instantiate(BlockBG,
 							new Vector3(x, y, 0),
-							Quaternion.Euler(Vector3.zero)) as UnityEngine.Object);
+							Quaternion.identity);
 				
 				obj.transform.parent = transform;
 			}

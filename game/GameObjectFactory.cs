@@ -25,15 +25,15 @@ public class GameObjectFactory : MonoBehaviour
 	/// </summary>
 	public virtual GameObject GetPooledObject()
 	{
-		int _i = 0;
+		int i = 0;
 
-		while (_i < pooledObjects.Count)
+		while (i < pooledObjects.Count)
 		{
-			if (!pooledObjects[_i].activeInHierarchy)
+			if (!pooledObjects[i].activeInHierarchy)
 			{
-				return pooledObjects[_i];
+				return pooledObjects[i];
 			}
-			_i++;
+			i++;
 		}
 
 		if (willGrow)
@@ -51,7 +51,7 @@ public class GameObjectFactory : MonoBehaviour
 		// Calling Load again does nothing, so lazy callers may call it every time.
 		if (isInitialized) return;
 		pooledObjects = new List<GameObject>();
-		for (int _i = 0; _i < pooledAmmount; _i++)
+		for (int i = 0; i < pooledAmmount; i++)
 		{
 			GameObject obj = Instantiate(pooledObject) as GameObject;
 			obj.SetActive(false);
@@ -63,9 +63,9 @@ public class GameObjectFactory : MonoBehaviour
 	public virtual int GetCurrentActivesCount()
 	{
 		int actives = 0;
-		for (int _i = 0; _i < pooledObjects.Count; _i++)
+		for (int i = 0; i < pooledObjects.Count; i++)
 		{
-			if (pooledObjects[_i].activeInHierarchy)
+			if (pooledObjects[i].activeInHierarchy)
 			{
 				actives++;
 			}

@@ -183,7 +183,7 @@ public static class GameState
 		int shown = GetStat("ShownIntro", 0);
 		SetStat("ShownIntro", 1);
 		SaveProgress();
-		return shown == 0 ? true : false;
+		return shown == 0;
 	}
 
 	public static int ShowNewHeroPage()

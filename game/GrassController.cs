@@ -15,7 +15,7 @@ public class GrassController : MonoBehaviour {
 		if(hController.coinsBy3) coinMul = 3;
 		else if(hController.coinsBy2) coinMul = 2;
 
-		var coinsGO = Instantiate(Coins, transform.position, Quaternion.Euler(Vector3.zero)) as GameObject;
+		var coinsGO = Instantiate(Coins, transform.position, Quaternion.identity) as GameObject;
 		var coinMaster = coinsGO.GetComponent("SpacialCreator") as SpacialCreator;
 		
 		// Coin count is coinsdrop times 5 times the multiplier, truncated; coinsdrop 1.5 with

@@ -109,7 +109,7 @@ public class Gun : MonoBehaviour {
 		rb.transform.position = pos;
 
 		if(aimController.isBigShoot){
-			rb.transform.localScale = new Vector3(1f, 1f, 1f);
+			rb.transform.localScale = Vector3.one;
 			rb.mass = 3;
 		}else{
 			rb.transform.localScale = new Vector3(.5f, .5f, .5f);

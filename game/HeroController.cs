@@ -145,16 +145,14 @@ public class HeroController : MonoBehaviour {
 			// Below 0.1 it is hidden and reset to full alpha for the next hit.
 			hurtLerp += Time.deltaTime * .5f;
 			float alpha = Mathf.Lerp( 1, 0, hurtLerp);
-			float val = alpha;
 			Color c1 = hurtEffect.renderer.material.color;
-			c1.a = val;
+			c1.a = alpha;
 			hurtEffect.renderer.material.color = c1;
 			if(alpha < 0.1f){
 
 				hurtEffect.SetActive(false);
-				int val2 = 1;
 				Color c2 = hurtEffect.renderer.material.color;
-				c2.a = val2;
+				c2.a = 1;
 				hurtEffect.renderer.material.color = c2;
 				hurtLerp = 0;
 			}
@@ -264,7 +262,7 @@ public class HeroController : MonoBehaviour {
 		rigidbody2D.isKinematic = true;
 		gameObject.collider2D.enabled = false;
 
-		Instantiate(Explosion, transform.position, Quaternion.Euler(Vector3.zero));
+		Instantiate(Explosion, transform.position, Quaternion.identity);
 		explodeFx.Play();
 
 		Explode explode = (Explode)GetComponent("Explode");

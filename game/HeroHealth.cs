@@ -49,16 +49,16 @@ public class HeroHealth : MonoBehaviour
 	
 	public void CreateLine(int idx, Vector3 center, Vector3 scale)
 	{
-		lines[idx] = (GameObject)(Instantiate(Line, GetPoint(center), Quaternion.identity) as UnityEngine.Object);
+		lines[idx] = (GameObject)Instantiate(Line, GetPoint(center), Quaternion.identity);
 		lines[idx].transform.parent = transform;
 		
 		var distance = 12;
 		
-		var temp = lines[idx].transform.position;
+		var position = lines[idx].transform.position;
 		// Only z is changed, so the bar keeps its viewport-derived x and y.
-		temp.z = distance;
+		position.z = distance;
 		
-		lines[idx].transform.position = temp;
+		lines[idx].transform.position = position;
 		
 		lines[idx].transform.localScale = scale;
 		

@@ -18,7 +18,7 @@ public class HeroesSelectorController : MonoBehaviour {
 	
 	private int lastIndexSelected = -1;
 	private Color unselectColor = new Color(0.5f, 0.5f, 0.5f, 1f);
-	private Color selectColor = new Color(1f, 1f, 1f, 1f);
+	private Color selectColor = Color.white;
 	
 	public virtual void Start () {
 		UpdateHeroes();

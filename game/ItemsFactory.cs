@@ -44,7 +44,7 @@ public class ItemsFactory : MonoBehaviour {
 		if( grasses.Length < maxGrass) {
 			var toRand = Random.Range(from.x, to.x);
 			var toY = Random.Range(from.y, to.y);
-			var shield = Instantiate(Shield, new Vector3(toRand, toY, 0), Quaternion.Euler(Vector3.zero)) as GameObject;
+			var shield = Instantiate(Shield, new Vector3(toRand, toY, 0), Quaternion.identity) as GameObject;
 			var grass = Instantiate(Grass) as GameObject;
 
 			shield.transform.parent = transform;

@@ -96,19 +96,17 @@ public class MobileJoystick : MonoBehaviour
 				CancelInvoke("TiltFadePropel");
 				if (PropelFade != null) StopCoroutine(PropelFade);
 				PropelTilting = false;
-				float alpha = PropelAlpha;
 				Color color = PropelSp.color;
-				color.a = alpha;
+				color.a = PropelAlpha;
 				PropelSp.color = color;
 				break;
 			case "fire":
 				CancelInvoke("TiltFadeFire");
 				if (FireFade != null) StopCoroutine(FireFade);
 				FireTilting = false;
-				float alpha_ = FireAlpha;
-				Color color_ = FireSp.color;
-				color_.a = alpha_;
-				FireSp.color = color_;
+				Color fireColor = FireSp.color;
+				fireColor.a = FireAlpha;
+				FireSp.color = fireColor;
 				break;
 		}
 	}

@@ -22,36 +22,32 @@ public class MobileJoystickButton : MonoBehaviour
 		// renderer.material returns this renderer's own material instance, so tinting one button
 		// leaves the others alone.
 		mat = transform.renderer.material;
-		float alpha = alphaInactive;
 		Color color = mat.color;
-		color.a = alpha;
+		color.a = alphaInactive;
 		mat.color = color;
 	}
 
 	public virtual void OnTouchStay()
 	{
 		pressed = true;
-		float alpha = alphaActive;
 		Color color = mat.color;
-		color.a = alpha;
+		color.a = alphaActive;
 		mat.color = color;
 	}
 
 	public virtual void OnTouchDown()
 	{
 		pressed = true;
-		float alpha = alphaActive;
 		Color color = mat.color;
-		color.a = alpha;
+		color.a = alphaActive;
 		mat.color = color;
 	}
 
 	public virtual void OnTouchUp()
 	{
 		pressed = false;
-		float alpha = alphaInactive;
 		Color color = mat.color;
-		color.a = alpha;
+		color.a = alphaInactive;
 		mat.color = color;
 	}
 
@@ -61,9 +57,8 @@ public class MobileJoystickButton : MonoBehaviour
 	public virtual void OnTouchExit()
 	{
 		pressed = false;
-		float alpha = alphaInactive;
 		Color color = mat.color;
-		color.a = alpha;
+		color.a = alphaInactive;
 		mat.color = color;
 	}
 }

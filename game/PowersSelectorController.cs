@@ -34,26 +34,26 @@ public class PowersSelectorController : MonoBehaviour {
 
 	public virtual void ShowPowerupModal (string which) {
 		UnityScript.Lang.Array availablePowerups = WorldSky.GetAvailablePowerups();
-		int which_i = -1;
+		int index = -1;
 		
 		if (which == null) {
 			// A null name means "show the power-up that is tilting"; if none tilts, tilting is -1
 			// and the locked popup is shown.
-			which_i = tilting;
+			index = tilting;
 		} else {
 			for (int i = 0; i < availablePowerups.length; i++) {
 				if (object.Equals(availablePowerups[i], which)) {
-					which_i = i;
+					index = i;
 					break;
 				}
 			}
 		}
 		
-		if (which_i > -1) {
+		if (index > -1) {
 			// The newest unlocked power-up is the last entry in the available list, and it gets
 			// the "new" badge.
-			bool isLastPower = availablePowerups.length-1 == which_i ? true : false;
-			StartCoroutine(PuModalCtrl.Show(availablePowerups[which_i] as string, sprites[which_i], isLastPower));
+			bool isLastPower = availablePowerups.length-1 == index;
+			StartCoroutine(PuModalCtrl.Show(availablePowerups[index] as string, sprites[index], isLastPower));
 		} else {
 			PuModalCtrl.ShowLocked();
 		}

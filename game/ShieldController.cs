@@ -62,7 +62,7 @@ public class ShieldController : MonoBehaviour {
 		explode.Play();	
 	}
 	public virtual void CreateHealthBar () {
-		healthBar = Instantiate(HealthBar, transform.position,  Quaternion.Euler(Vector3.zero)) as GameObject;
+		healthBar = Instantiate(HealthBar, transform.position,  Quaternion.identity) as GameObject;
 
 		healthBar.transform.parent = transform;
 		healthBar.transform.localPosition = new Vector3(0,1,0);

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-public partial class TouchInput:MonoBehaviour{
+public class TouchInput:MonoBehaviour{
 public LayerMask touchInputMask;
 private List<GameObject> touchList;
 private GameObject[] touchesOld;
@@ -17,32 +17,31 @@ this.touchesOld=new GameObject[this.touchList.Count];
 this.touchList.CopyTo(this.touchesOld);
 this.touchList.Clear();
 foreach(Touch touch in Input.touches){
-Ray _Ray=this.camera.ScreenPointToRay(touch.position);
-if(Physics.Raycast(_Ray,out this.hit,Mathf.Infinity,this.touchInputMask)){
-GameObject _GameObject=this.hit.transform.gameObject;
-this.touchList.Add(_GameObject);
+Ray ray=this.camera.ScreenPointToRay(touch.position);
+if(Physics.Raycast(ray,out this.hit,Mathf.Infinity,this.touchInputMask)){
+GameObject touched=this.hit.transform.gameObject;
+this.touchList.Add(touched);
 if(touch.phase==TouchPhase.Began){
-_GameObject.SendMessage("OnTouchDown",this.hit.point,SendMessageOptions.DontRequireReceiver);
+touched.SendMessage("OnTouchDown",this.hit.point,SendMessageOptions.DontRequireReceiver);
 }
 if(touch.phase==TouchPhase.Ended){
-_GameObject.SendMessage("OnTouchUp",this.hit.point,SendMessageOptions.DontRequireReceiver);
+touched.SendMessage("OnTouchUp",this.hit.point,SendMessageOptions.DontRequireReceiver);
 }
 if(touch.phase==TouchPhase.Stationary||touch.phase==TouchPhase.Moved){
-_GameObject.SendMessage("OnTouchStay",this.hit.point,SendMessageOptions.DontRequireReceiver);
+touched.SendMessage("OnTouchStay",this.hit.point,SendMessageOptions.DontRequireReceiver);
 }
 if(touch.phase==TouchPhase.Canceled){
-_GameObject.SendMessage("OnTouchExit",this.hit.point,SendMessageOptions.DontRequireReceiver);
+touched.SendMessage("OnTouchExit",this.hit.point,SendMessageOptions.DontRequireReceiver);
 }
 
 }
 }
-GameObject[] _Objects=this.touchesOld;
-for(int _i=0;_i<_Objects.Length;_i++){
-GameObject _GameObject=_Objects[_i];
-if(!this.touchList.Contains(_GameObject)){
+for(int i=0;i<this.touchesOld.Length;i++){
+GameObject touched=this.touchesOld[i];
+if(!this.touchList.Contains(touched)){
 // Exit reuses the last raycast hit point, not a point on this object; if the last finger missed
 // everything it is the last hit from any earlier frame.
-_GameObject.SendMessage("OnTouchExit",this.hit.point,SendMessageOptions.DontRequireReceiver);
+touched.SendMessage("OnTouchExit",this.hit.point,SendMessageOptions.DontRequireReceiver);
 }
 }
 }

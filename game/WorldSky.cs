@@ -31,7 +31,7 @@ public static class WorldSky
         {
             // The loop stops at the first unmet threshold, so the result is always a prefix of the
             // array.
-            if (!(grassPercentage < (float)(i * 5)))
+            if (!(grassPercentage < i * 5))
                 list.Add(powerUps[index]);
             else break;
             index++;
@@ -60,20 +60,20 @@ public static class WorldSky
     {
         // This order sets which enemy unlocks next. The first is always available, then one each
         // at 20, 40, 60 and 80 percent, and the last at 90.
-        int[] array = {0, 1, 5, 3, 2, 4};
+        int[] enemyOrder = {0, 1, 5, 3, 2, 4};
         float grassPercentage = GameState.GetGrassPercentage();
         UnityScript.Lang.Array list = new UnityScript.Lang.Array();
-        list.Add(array[0]);
+        list.Add(enemyOrder[0]);
         int index = 1;
         for (int i = 20; i <= 80; i += 20)
         {
-            if (!(grassPercentage < (float) i))
-                list.Add(array[index]);
+            if (!(grassPercentage < i))
+                list.Add(enemyOrder[index]);
             else break;
             index++;
         }
         if (!(grassPercentage < 90.0))
-            list.Add(array[5]);
+            list.Add(enemyOrder[5]);
         return list;
     }
 }
