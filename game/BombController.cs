@@ -13,42 +13,38 @@ public class BombController : MonoBehaviour
 		private Shake cameraShake;
 			private HeroController heroCtrl;
 
-		
-	public BombController ():base(){
-	}
-
 	
 
     public virtual void Start()
     {
-         	this.thisTransform = (Transform)((Component)this).transform;
+         	this.thisTransform = this.transform;
          	// The trap is the parent object; this child holds the trigger, animator and sound.
-         	this.trap = (GameObject)((GameObject)((Component)this.thisTransform.parent).gameObject);
-         	this.trapRender = (SpriteRenderer)((SpriteRenderer)this.trap.GetComponent("SpriteRenderer"));
-         	this.anim = (Animator)((Animator)((Component)this).GetComponent("Animator"));
+         	this.trap = this.thisTransform.parent.gameObject;
+         	this.trapRender = (SpriteRenderer)this.trap.GetComponent("SpriteRenderer");
+         	this.anim = (Animator)this.GetComponent("Animator");
                     
          	// Sound source is added at runtime, so the prefab needs none.
-         	this.thisAudio = (AudioSource)((GameObject)((Component)this).gameObject).AddComponent(typeof(AudioSource));
+         	this.thisAudio = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
          	this.thisAudio.playOnAwake = false;
          	this.thisAudio.clip = GameSounds.current.explode;
          	this.thisAudio.volume = GameSounds.current.volumeOf("explode");
         		
-         	Camera mainCamera = (Camera)WorldSky.GetCamera("Main Camera");
+         	Camera mainCamera = WorldSky.GetCamera("Main Camera");
          	// Shake is optional; without the camera the blast skips shaking.
-         	if ((bool)mainCamera) {
-         		this.cameraShake = (Shake)((Shake)((Camera)mainCamera).GetComponent("Shake"));
+         	if (mainCamera) {
+         		this.cameraShake = (Shake)mainCamera.GetComponent("Shake");
             }
-         	this.heroCtrl = (HeroController)((HeroController)((GameObject)GameObject.Find("Hero")).GetComponent("HeroController"));
+         	this.heroCtrl = (HeroController)GameObject.Find("Hero").GetComponent("HeroController");
     }
 
     public virtual void OnTriggerEnter2D(Collider2D col)
     {
-         	if (((Component)col).gameObject.tag == "hero") {
+         	if (col.gameObject.tag == "hero") {
                 // A shielded hero neither sets the bomb off nor takes damage, so it stays armed.
                 if (this.heroCtrl.hasShield) return;
          		this.RunExplosion();
          		
-         		this.heroCtrl.TakeDamage((float)this.damage);
+         		this.heroCtrl.TakeDamage(this.damage);
             }
     }
 
@@ -60,13 +56,13 @@ public class BombController : MonoBehaviour
     {
          	this.trapRender.enabled = false;
          	this.trap.rigidbody2D.isKinematic = true;
-         	((Collider2D)((Component)this).gameObject.collider2D).enabled = false;
+         	this.gameObject.collider2D.enabled = false;
 	 		
          	// Doubles x and y size for the blast animation.
-         	this.thisTransform.localScale = (Vector3)new Vector3(2f, 2f, 1f);
+         	this.thisTransform.localScale = new Vector3(2f, 2f, 1f);
          	this.anim.SetTrigger("Explode");
          	this.thisAudio.Play();
-         	if ((bool)this.cameraShake) this.cameraShake.Shake(0.05f, 0.0005f);
+         	if (this.cameraShake) this.cameraShake.Shake(0.05f, 0.0005f);
                     // After half a second the trap is deactivated and its sprite, body, trigger
                     // and size restored.
                     this.Invoke("DestroyMe", 0.5f);
@@ -77,9 +73,9 @@ public class BombController : MonoBehaviour
                 this.trap.SetActive(false);
          	this.trap.rigidbody2D.isKinematic = false;
          	this.trapRender.enabled = true;
-         	((Collider2D)((Component)this).gameObject.collider2D).enabled = true;
-         	this.thisTransform.localScale = (Vector3)new Vector3(1f, 1f, 1f);
-                if((bool)this.anim) this.anim.ResetTrigger("Explode");
+         	this.gameObject.collider2D.enabled = true;
+         	this.thisTransform.localScale = Vector3.one;
+                if(this.anim) this.anim.ResetTrigger("Explode");
     }
 
     /// <summary>

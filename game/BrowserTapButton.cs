@@ -6,14 +6,11 @@ public class BrowserTapButton : MonoBehaviour
 {
     private CameraZoom MainController;
 
-	public BrowserTapButton ():base(){
-	}
-
     public virtual void Start()
     {
          	// Main Camera must carry a CameraZoom.
-         	Camera mainCamera = (Camera)WorldSky.GetCamera("Main Camera");
-         	this.MainController = (CameraZoom)((Camera)mainCamera).GetComponent("CameraZoom");
+         	Camera mainCamera = WorldSky.GetCamera("Main Camera");
+         	this.MainController = (CameraZoom)mainCamera.GetComponent("CameraZoom");
 
     }
 
@@ -23,9 +20,9 @@ public class BrowserTapButton : MonoBehaviour
     /// </summary>
     public virtual void OnTouchDown(Vector2 point)
     {
-                Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
+                Tagger tagger = (Tagger)this.GetComponent("Tagger");
 
-                this.MainController.onOpenURLTap((string)tagger.mainTag);
+                this.MainController.onOpenURLTap(tagger.mainTag);
     }
 
 

@@ -173,7 +173,7 @@ public class CameraZoom : MonoBehaviour {
 			HeroLocked.SetActive(false);
 			// Deploy needs both the unlock and enough coins; an unlocked hero the player cannot
 			// pay for shows the coin count in red.
-			EnableDeploy(currentCoins < heroData.cost ? false : true, true);
+			EnableDeploy(currentCoins >= heroData.cost, true);
 		} else {
 			HeroLocked.SetActive(true);
 			this.SetText(GameObject.Find("HeroName"), stringKeys.GetValue("heros_locked"));
@@ -461,7 +461,7 @@ public class CameraZoom : MonoBehaviour {
 		float grassPercentage = GameState.GetGrassPercentage();
 		// A hero unlocks once grass progress reaches ten times its index; for example index 3
 		// needs 30 percent, and index 0 is always open.
-		return (grassPercentage >= heroIndex * 10 ? true : false);
+		return grassPercentage >= heroIndex * 10;
 
 	}
 
@@ -478,9 +478,9 @@ public class CameraZoom : MonoBehaviour {
 		return isRegion;
 	}
 	
-	public virtual void ApplyOpacity(object type, object from, object to, object tLerp) {
-		float opacity = Mathf.Lerp(System.Convert.ToSingle(from), System.Convert.ToSingle(to), System.Convert.ToSingle(tLerp));
-		switch(type as string) {
+	public virtual void ApplyOpacity(string type, float from, float to, float tLerp) {
+		float opacity = Mathf.Lerp(from, to, tLerp);
+		switch(type) {
 		case "heroes":
 			TakeOff.color = new Color (1, 1, 1, opacity);
 			// Changes only the alpha of each take-off text material and keeps its colour.

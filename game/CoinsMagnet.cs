@@ -12,7 +12,7 @@ public class CoinsMagnet : MonoBehaviour {
 		target = GameObject.Find("Hero").transform;
 		thisTransform = transform;
 		
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+		Destroy(gameObject, lifeTime);
 	}
 	
 	// Update is called once per frame
@@ -26,8 +26,8 @@ public class CoinsMagnet : MonoBehaviour {
 	/// CoinController.
 	/// </summary>
 	public virtual void OnTriggerEnter2D(Collider2D col) {
-		if (((Component)col).gameObject.tag == "coin") {
-			CoinController c = (CoinController)(object)((Component)col).gameObject.GetComponent("CoinController");
+		if (col.gameObject.tag == "coin") {
+			CoinController c = (CoinController)col.gameObject.GetComponent("CoinController");
 
 			c.GoToHero();
 		}

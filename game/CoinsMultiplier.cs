@@ -10,13 +10,13 @@ public class CoinsMultiplier : MonoBehaviour  {
 	// Use this for initialization
 	public virtual void Start () {
 		GameObject hero = GameObject.Find("Hero");
-		hController = (HeroController)(object)hero.GetComponent("HeroController");
+		hController = (HeroController)hero.GetComponent("HeroController");
 
 		// Only 2 and 3 set a flag; any other multiplier changes nothing.
 		if (multiplier == 2) hController.coinsBy2 = true;
 		else if (multiplier == 3) hController.coinsBy3 = true;
 
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+		Destroy(gameObject, lifeTime);
 	}
 	
 	/// <summary>

@@ -12,7 +12,7 @@ public class GrassDiscover : MonoBehaviour  {
 		target = GameObject.Find("Hero").transform;
 		thisTransform = transform;
 		
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+		Destroy(gameObject, lifeTime);
 	}
 	
 	// Update is called once per frame
@@ -25,8 +25,8 @@ public class GrassDiscover : MonoBehaviour  {
 	/// Any shield touching this trigger takes 1000 damage at once.
 	/// </summary>
 	public virtual void OnTriggerEnter2D(Collider2D col) {
-		if (((Component)col).gameObject.tag == "shield") {
-			ShieldController shield = (ShieldController)(object)((Component)col).gameObject.GetComponent("ShieldController");
+		if (col.gameObject.tag == "shield") {
+			ShieldController shield = (ShieldController)col.gameObject.GetComponent("ShieldController");
 			
 			shield.ApplyDamage(1000);
 		}

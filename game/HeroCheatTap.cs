@@ -11,8 +11,8 @@ public class HeroCheatTap : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-         	GameObject parentSelectorsContainer = (GameObject)((GameObject)((Component)((Component)this).transform.parent).gameObject);
-         	this.HeroesSelector = (HeroesSelectorController)((HeroesSelectorController)((GameObject)parentSelectorsContainer).GetComponent("HeroesSelectorController"));
+         	GameObject parentSelectorsContainer = this.transform.parent.gameObject;
+         	this.HeroesSelector = (HeroesSelectorController)parentSelectorsContainer.GetComponent("HeroesSelectorController");
     }
 
     /// <summary>
@@ -21,8 +21,8 @@ public class HeroCheatTap : MonoBehaviour
     public virtual void OnTouchUp(Vector2 point)
     {
         
-        Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
-        this.HeroesSelector.HeroCheatTap((string)tagger.mainTag);
+        Tagger tagger = (Tagger)this.GetComponent("Tagger");
+        this.HeroesSelector.HeroCheatTap(tagger.mainTag);
 
     }
 }

@@ -15,35 +15,35 @@ public class HeroRays : MonoBehaviour
 
     public virtual void Start()
     {
-         	this.target = (Transform)((GameObject)GameObject.Find("Hero")).transform;
-         	this.thisTransform = (Transform)((Component)this).transform;
+         	this.target = GameObject.Find("Hero").transform;
+         	this.thisTransform = this.transform;
          	// Sound source added at runtime and played through audio on each shock.
-         	AudioSource s = (AudioSource)((GameObject)((Component)this).gameObject).AddComponent(typeof(AudioSource));
+         	AudioSource s = (AudioSource)this.gameObject.AddComponent(typeof(AudioSource));
          	s.playOnAwake = false;
          	s.clip = GameSounds.current.ray;
          	s.volume = GameSounds.current.volumeOf("ray");
 
-         	UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, (float)this.lifeTime);
+         	Destroy(this.gameObject, this.lifeTime);
     }
 
     public virtual void Update()
     {
-         	this.thisTransform.position = (Vector3)this.target.position;
+         	this.thisTransform.position = this.target.position;
     }
 
     public virtual void OnTriggerEnter2D(Collider2D col)
     {
-         	if (((Component)col).gameObject.tag == "enemy") {
+         	if (col.gameObject.tag == "enemy") {
 
          		// Enemies at rest are skipped, so only moving ones get shocked; enemies need a
          		// Rigidbody2D.
-         		if(((Component)col).gameObject.rigidbody2D.velocity.magnitude == 0) return;
+         		if(col.gameObject.rigidbody2D.velocity.magnitude == 0) return;
 
          		// Each hit makes a new shock object, fired from this object to the enemy.
-         		GameObject shock = (GameObject)((UnityEngine.Object)UnityEngine.Object.Instantiate((UnityEngine.Object)this.ElectricShock));
-         		ElectricShockController ctrl = (ElectricShockController)((GameObject)shock).GetComponent("ElectricShockController");
-         		ctrl.Fire((GameObject)((Component)this).gameObject, (GameObject)((Component)col).gameObject);
-	         	((Component)this).audio.Play();
+         		GameObject shock = (GameObject)Instantiate(this.ElectricShock);
+         		ElectricShockController ctrl = (ElectricShockController)shock.GetComponent("ElectricShockController");
+         		ctrl.Fire(this.gameObject, col.gameObject);
+	         	this.audio.Play();
             }
     }
 }

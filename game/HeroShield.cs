@@ -12,12 +12,12 @@ public class HeroShield : MonoBehaviour  {
 	public virtual void Start () {
 		GameObject hero = GameObject.Find("Hero");
 		heroT = hero.transform;
-		hCtrl = (HeroController)(object)hero.GetComponent(typeof(HeroController));
+		hCtrl = (HeroController)hero.GetComponent(typeof(HeroController));
 		thisTransform = transform;
 		// While this object lives, hasShield stays true and the traps skip damage.
 		hCtrl.hasShield = true;
 		
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+		Destroy(gameObject, lifeTime);
 	}
 	
 	// Update is called once per frame

@@ -6,15 +6,11 @@ public class MainTapExit : MonoBehaviour
 {
     private CameraZoom MainController;
 
-	public MainTapExit ():base(){
-
-	}
-
     public virtual void Start()
     {
          	// Main Camera must carry a CameraZoom.
-         	Camera mainCamera = (Camera)WorldSky.GetCamera("Main Camera");
-         	this.MainController = (CameraZoom)((Camera)mainCamera).GetComponent("CameraZoom");
+         	Camera mainCamera = WorldSky.GetCamera("Main Camera");
+         	this.MainController = (CameraZoom)mainCamera.GetComponent("CameraZoom");
     }
 
     /// <summary>
@@ -22,8 +18,8 @@ public class MainTapExit : MonoBehaviour
     /// </summary>
     public virtual void OnTouchDown(Vector2 point)
     {
-                Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
-                this.MainController.onExitTapButton((string)tagger.mainTag);
+                Tagger tagger = (Tagger)this.GetComponent("Tagger");
+                this.MainController.onExitTapButton(tagger.mainTag);
     }
 
 

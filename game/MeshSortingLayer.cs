@@ -15,7 +15,7 @@ public class MeshSortingLayer : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-         	((Component)this).renderer.sortingLayerName = this.SortingLayer;
+         	this.renderer.sortingLayerName = this.SortingLayer;
     }
 
 }

@@ -5,10 +5,6 @@ public class ModalTapClose : MonoBehaviour
 {
     public GameObject ModalParent;
 
-	public ModalTapClose ():base(){
-
-	}
-
     public virtual void OnTouchDown(Vector2 point)
     {
          	// No error if ModalParent has no OnCloseModal receiver.

@@ -12,9 +12,9 @@ public class MusicController : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		if (fadeType == FadeType.FadeIn) {
-			((Component)this).audio.volume = 0;
+			audio.volume = 0;
 			volume = GameState.GetCurrentFloat("musicvol");
-			((Component)this).audio.Play();
+			audio.Play();
 		}
 	}
 	
@@ -24,10 +24,10 @@ public class MusicController : MonoBehaviour {
 
 		// Volume rises by deltaTime/(fadeTime+1) each frame; fadeTime 10 adds 1/11 per second, so
 		// reaching 1 takes about 11 seconds.
-		if (fadeType == FadeType.FadeIn && ((Component)this).audio.volume < volume) {
-			((Component)this).audio.volume += Time.deltaTime / (fadeTime + 1);
-		} else if (fadeType == FadeType.FadeOut && ((Component)this).audio.volume > 0) {
-			((Component)this).audio.volume -= Time.deltaTime / (fadeTime - 1);
+		if (fadeType == FadeType.FadeIn && audio.volume < volume) {
+			audio.volume += Time.deltaTime / (fadeTime + 1);
+		} else if (fadeType == FadeType.FadeOut && audio.volume > 0) {
+			audio.volume -= Time.deltaTime / (fadeTime - 1);
 		} else {
 			// Once the goal is met the fade stops until FadeOut is called.
 			fadeType = FadeType.disabled;
@@ -35,19 +35,16 @@ public class MusicController : MonoBehaviour {
 
 	}
 
-	/// <summary>
-	/// time becomes an int, so fractional seconds are rounded.
-	/// </summary>
-	public virtual void FadeOut(object time) {
-		fadeTime = Convert.ToInt32(time);
+	public virtual void FadeOut(int time) {
+		fadeTime = time;
 		fadeType = FadeType.FadeOut;
 	}
 	
 	public virtual void Pause() {
-		((Component)this).audio.Pause();
+		audio.Pause();
 	}
 	
 	public virtual void Resume() {
-		((Component)this).audio.Play();
+		audio.Play();
 	}
 }

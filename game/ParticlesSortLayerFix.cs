@@ -15,7 +15,7 @@ public class ParticlesSortLayerFix : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-         	((Component)((Component)this).particleSystem).renderer.sortingLayerName = this.SortingLayer;
+         	this.particleSystem.renderer.sortingLayerName = this.SortingLayer;
     }
 
 }

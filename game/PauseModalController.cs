@@ -27,7 +27,7 @@ public class PauseModalController : MonoBehaviour
 		if (gameObject.activeSelf)
 		{
 			pauseButton.SetActive(false);
-			if ((bool)MobileJoystick) MobileJoystick.SetActive(false);
+			if (MobileJoystick) MobileJoystick.SetActive(false);
 		}
 	}
 
@@ -44,7 +44,7 @@ public class PauseModalController : MonoBehaviour
 				break;
 			case "resume":
 				pauseButton.SetActive(true);
-				if ((bool)MobileJoystick) MobileJoystick.SetActive(true);
+				if (MobileJoystick) MobileJoystick.SetActive(true);
 				PauseController.Resume();
 				break;
 		}

@@ -8,8 +8,8 @@ public class PauseModalTap : MonoBehaviour
     public virtual void Start()
     {
          	// The parent object must carry a PauseModalController.
-         	GameObject parentModal = (GameObject)((GameObject)((Component)((Component)this).transform.parent).gameObject);
-         	this.PauseModalCtrl = (PauseModalController)((PauseModalController)((GameObject)parentModal).GetComponent("PauseModalController"));
+         	GameObject parentModal = this.transform.parent.gameObject;
+         	this.PauseModalCtrl = (PauseModalController)parentModal.GetComponent("PauseModalController");
     }
 
     /// <summary>
@@ -18,8 +18,8 @@ public class PauseModalTap : MonoBehaviour
     public virtual void OnTouchUp(Vector2 point)
     {
         
-        Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
-        this.PauseModalCtrl.onTapButton((string)tagger.mainTag);
+        Tagger tagger = (Tagger)this.GetComponent("Tagger");
+        this.PauseModalCtrl.onTapButton(tagger.mainTag);
 
     }
 }

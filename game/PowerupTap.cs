@@ -8,8 +8,8 @@ public class PowerupTap : MonoBehaviour
     public virtual void Start()
     {
          	// The parent object must carry a PowersSelectorController.
-         	GameObject parentSelectorsContainer = (GameObject)((GameObject)((Component)((Component)this).transform.parent).gameObject);
-         	this.PowersCtrl = (PowersSelectorController)((PowersSelectorController)((GameObject)parentSelectorsContainer).GetComponent("PowersSelectorController"));
+         	GameObject parentSelectorsContainer = this.transform.parent.gameObject;
+         	this.PowersCtrl = (PowersSelectorController)parentSelectorsContainer.GetComponent("PowersSelectorController");
     }
 
     /// <summary>
@@ -18,7 +18,7 @@ public class PowerupTap : MonoBehaviour
     public virtual void OnTouchDown(Vector2 point)
     {
         
-        Tagger tagger = (Tagger)((Tagger)((Component)this).GetComponent("Tagger"));
-		this.PowersCtrl.OnPowerUpTap((string)tagger.mainTag);
+        Tagger tagger = (Tagger)this.GetComponent("Tagger");
+		this.PowersCtrl.OnPowerUpTap(tagger.mainTag);
     }
 }

@@ -16,7 +16,7 @@ public class SetText : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-		this.stringKeys = (StringKeys)((StringKeys)((GameObject)GameObject.Find("StringKeys")).GetComponent("StringKeys"));
+		this.stringKeys = (StringKeys)GameObject.Find("StringKeys").GetComponent("StringKeys");
 
          	// Waits frame by frame while GetValue returns "not_ready", that is, until StringKeys
          	// has keys loaded.
@@ -25,7 +25,7 @@ public class SetText : MonoBehaviour
          	}
 
          	this.currentLan = StringKeys.CurrentLan;
-         	this.txtMesh = (TextMesh)((Component)this).gameObject.GetComponent("TextMesh");
+         	this.txtMesh = (TextMesh)this.gameObject.GetComponent("TextMesh");
          	this.LoadText();
          	// Live language switching happens only in MainMenu; in other scenes the text is set
          	// once.
@@ -34,7 +34,7 @@ public class SetText : MonoBehaviour
 
     public virtual void Update()
     {
-         	if ((bool)this.ready && this.currentLan != StringKeys.CurrentLan) {
+         	if (this.ready && this.currentLan != StringKeys.CurrentLan) {
          		this.LoadText();
          		this.currentLan = StringKeys.CurrentLan;
        		}
@@ -42,7 +42,7 @@ public class SetText : MonoBehaviour
 
     public virtual void LoadText()
     {
-         	this.txtMesh.text = (string)this.stringKeys.GetValue(this.key);
+         	this.txtMesh.text = this.stringKeys.GetValue(this.key);
     }
 
 }

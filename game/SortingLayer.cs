@@ -16,7 +16,7 @@ public class SortingLayer : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-         	((Component)this).renderer.sortingLayerName = (string)this.SortingLayerName;
-         	((Component)this).renderer.sortingOrder = (int)this.SortingOrder;
+         	this.renderer.sortingLayerName = this.SortingLayerName;
+         	this.renderer.sortingOrder = this.SortingOrder;
     }
 }

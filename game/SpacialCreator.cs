@@ -12,7 +12,7 @@ public class SpacialCreator : MonoBehaviour
 
 	public SpacialCreator ():base(){
 		this.frequence = 1f;
-		this.unitIncrement = (float)0.1f;
+		this.unitIncrement = 0.1f;
 	}
 
     public virtual void Start()
@@ -21,7 +21,7 @@ public class SpacialCreator : MonoBehaviour
     }
 
 	public virtual void SetCoinsPool(){
-			GameObject go = (GameObject)GameObject.Find("CoinsPool");
+			GameObject go = GameObject.Find("CoinsPool");
 			CoinsPool = go.GetComponent("GameObjectFactory") as GameObjectFactory;
 	}
 
@@ -38,24 +38,24 @@ public class SpacialCreator : MonoBehaviour
 
 			for (int i = 0; i < howMany; i++) {
 
-					float varPos = (float)(i * this.unitIncrement); 
+					float varPos = i * this.unitIncrement; 
 
 					
 	                // With unitIncrement 0.1 and frequence 1, coin 10 sits at radius 1 and angle 1
 	                // radian.
-	                float posX = (float)(varPos * Mathf.Cos((float)(varPos * this.frequence)));
-	                float posY = (float)(varPos * Mathf.Sin((float)(varPos * this.frequence))); 
+	                float posX = varPos * Mathf.Cos(varPos * this.frequence);
+	                float posY = varPos * Mathf.Sin(varPos * this.frequence); 
 
-	                Vector3 coinPosition = (Vector3)new Vector3((float)(((Component)this).transform.position.x + posX),(float)(((Component)this).transform.position.y + posY),(float)0f);
+	                Vector3 coinPosition = new Vector3(this.transform.position.x + posX,this.transform.position.y + posY,0f);
 					
-					GameObject lock_obj = CoinsPool.GetPooledObject();
+					GameObject coin = CoinsPool.GetPooledObject();
 
 	                // An empty pool skips that coin, so fewer than howMany may appear.
-	                if (lock_obj == (GameObject)null) {
+	                if (coin == null) {
 	                    continue;
 	                }
-		                lock_obj.transform.position = coinPosition;
-						lock_obj.SetActive(true);
+		                coin.transform.position = coinPosition;
+						coin.SetActive(true);
 	   		 }
 	}
 }

@@ -17,7 +17,7 @@ public class StickController : MonoBehaviour
     {
         // HeroTransform stays set once a hero touches, so every frame the hero is dragged along
         // with this object.
-        if ((UnityEngine.Object)HeroTransform)
+        if (HeroTransform)
             HeroTransform.position = new Vector3(thisTransform.position.x, thisTransform.position.y, HeroTransform.position.z);
     }
 
@@ -30,9 +30,5 @@ public class StickController : MonoBehaviour
                 return;
             HeroTransform = col.gameObject.transform;
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

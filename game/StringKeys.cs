@@ -17,14 +17,11 @@ public class StringKeys : MonoBehaviour
 
     public virtual void Start()
     {
-         	StringKeys self_ = this;
-        
-        
-         	this.languagesHash = (LanguagesHash)new LanguagesHash();
+         	this.languagesHash = new LanguagesHash();
 
             // Set only once; this list decides which codes SetLanguage accepts.
             if (StringKeys.Languages == null) {
-                    StringKeys.Languages = (string[])new string[] { 
+                    StringKeys.Languages = new string[] { 
                         "en_US",
                         "es_AR"
                          };
@@ -38,10 +35,10 @@ public class StringKeys : MonoBehaviour
                 this.SetLanguage("en_US");
 
         
-         	string lan = (string)PlayerPrefs.GetString("lan", "none");
+         	string lan = PlayerPrefs.GetString("lan", "none");
          	// First launch: pick from the system language and save it so later launches reuse it.
          	if (lan == "none") {
-         		lan = (string)self_.GetSOLanCode((SystemLanguage)Application.systemLanguage);
+         		lan = this.GetSOLanCode(Application.systemLanguage);
          		this.SetLanguage(lan);
          		this.SaveLanguage();
             }
@@ -52,9 +49,7 @@ public class StringKeys : MonoBehaviour
 
     public virtual void SetLanguage(string lan)
     {
-         	StringKeys self_ = this;
-        
-         	int found = (int)Array.IndexOf<string>(StringKeys.Languages, lan);
+         	int found = Array.IndexOf<string>(StringKeys.Languages, lan);
         
          	// An unknown code leaves CurrentLan as it was, yet keys are still parsed for that
          	// language.
@@ -62,16 +57,14 @@ public class StringKeys : MonoBehaviour
          		StringKeys.CurrentLan = lan;
             }
                     
-                    self_.ParseKeys();
+                    this.ParseKeys();
     }
 
      public virtual string GetStoredLanguage()
     {
-         	StringKeys self_ = this;
-        
-         	string lan = (string)PlayerPrefs.GetString("lan", "none");
+         	string lan = PlayerPrefs.GetString("lan", "none");
          	if (lan == "none") {
-         		return self_.GetSOLanCode((SystemLanguage)Application.systemLanguage);
+         		return this.GetSOLanCode(Application.systemLanguage);
             }
          	return lan;
     }
@@ -97,11 +90,11 @@ public class StringKeys : MonoBehaviour
     }
 
 
-	private string GetSOLanCode(SystemLanguage SO_lan)
+	private string GetSOLanCode(SystemLanguage systemLanguage)
     {
         string lan = "";
         // Only Spanish maps to es_AR; every other system language falls back to en_US.
-        switch (SO_lan)
+        switch (systemLanguage)
         {
             case SystemLanguage.Spanish:
                 lan = "es_AR";
@@ -118,9 +111,9 @@ public class StringKeys : MonoBehaviour
 
     private void ParseKeys()
     {
-         	int found = (int)Array.IndexOf<string>(StringKeys.Languages, StringKeys.CurrentLan);
+         	int found = Array.IndexOf<string>(StringKeys.Languages, StringKeys.CurrentLan);
         
          	// If CurrentLan is not listed, the previous keys stay in use.
-         	if (found > -1) this.lanKeys = (Hashtable)this.languagesHash.GetLanguage((string)StringKeys.Languages[found]);
+         	if (found > -1) this.lanKeys = this.languagesHash.GetLanguage(StringKeys.Languages[found]);
     }
 }

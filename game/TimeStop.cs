@@ -9,14 +9,14 @@ public class TimeStop : MonoBehaviour {
 	// Use this for initialization
 	public virtual void Start () {
 		GameObject hero = GameObject.Find("Hero");
-		hController = (HeroController)(object)hero.GetComponent("HeroController");
+		hController = (HeroController)hero.GetComponent("HeroController");
 
 		hController.isTimeStop = true;
 
 
 		// Adds a looping tick-tock source only when none exists; an existing source is kept.
-		if (((bool)((Component)this).audio) == false) {
-			AudioSource s = (AudioSource)((GameObject)((Component)this).gameObject).AddComponent(typeof(AudioSource));
+		if (!audio) {
+			AudioSource s = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
 			s.playOnAwake = false;
 			s.clip = GameSounds.current.tictac;
 	    	s.volume = GameSounds.current.volumeOf("tictac");
@@ -24,11 +24,11 @@ public class TimeStop : MonoBehaviour {
 		}
 
 		// Starts sound unless it is already playing, for example via playOnAwake.
-		if (((bool)((Component)this).audio) && !((Component)this).audio.isPlaying) {
-			((Component)this).audio.Play();
+		if (audio && !audio.isPlaying) {
+			audio.Play();
 		}
 
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+		Destroy(gameObject, lifeTime);
 	}
 	
 	/// <summary>

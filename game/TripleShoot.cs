@@ -13,13 +13,13 @@ public class TripleShoot : MonoBehaviour {
 		
 		if (aims.Length > 0) {
 			GameObject aim = aims[0];
-			aimCrlt = (AimController)(object)aim.GetComponent("AimController");
+			aimCrlt = (AimController)aim.GetComponent("AimController");
 		}
 		
 		aimCrlt.isTripleShoot = true;
 		
 		// The power lasts lifeTime seconds; OnDestroy then clears the flag.
-		UnityEngine.Object.Destroy((UnityEngine.Object)((Component)this).gameObject, lifeTime);
+		Destroy(gameObject, lifeTime);
 	}
 	
 	public virtual void OnDestroy() {

@@ -89,7 +89,7 @@ public class TutorialController : MonoBehaviour
 					AimCtrl.mobileJoystick.Highlight("propeller");
 				}
 				go = GrassCtrl.GetGrassTutorial();
-				if (!(bool)go) return;
+				if (!go) return;
 				Vector3 point = guiCamera.WorldToViewportPoint(go.transform.position);
 				// Step 0 finishes when the tutorial grass is strictly inside the GUI camera's
 				// viewport.

@@ -10,10 +10,10 @@ public class ViewportAncle : MonoBehaviour
     public void Start()
     {
         // guiCamera is private and never assigned before this, so the lookup always runs.
-        if (!(UnityEngine.Object)guiCamera)
+        if (!guiCamera)
         {
             guiCamera = WorldSky.GetCamera("GUI");
-            if (!(UnityEngine.Object)guiCamera)
+            if (!guiCamera)
                 guiCamera = Camera.main;
         }
         SetPositionViewport();
@@ -23,18 +23,14 @@ public class ViewportAncle : MonoBehaviour
     {
         // Re-run every frame so the object stays on its screen spot while the camera moves.
         transform.position = guiCamera.ViewportToWorldPoint(viewportPosition);
-        Vector3 vector3 = transform.position;
+        Vector3 position = transform.position;
         // Depth is always forced to 5, whatever z viewportPosition holds.
-        vector3.z = 5;
-        transform.position = vector3;
+        position.z = 5;
+        transform.position = position;
     }
 
     public void Update()
     {
         SetPositionViewport();
-    }
-
-    public virtual void Main()
-    {
     }
 }
