@@ -9,7 +9,7 @@ public class HeroRays : MonoBehaviour
     private Transform target;
     private Transform thisTransform;
 
-	public HeroRays ():base(){
+	public HeroRays (){
 		this.lifeTime = 0f;
 	}
 

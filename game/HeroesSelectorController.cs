@@ -33,9 +33,9 @@ public class HeroesSelectorController : MonoBehaviour {
 		if (lastClicked != which) {
 			lastCount = 0;
 			
-			int plastIndex = GameState.GetHeroIndex(lastClicked);
+			int lastIndex = GameState.GetHeroIndex(lastClicked);
 			int nextIndex = GameState.GetHeroIndex(which);
-			int plus = plastIndex + 1;
+			int plus = lastIndex + 1;
 			// Heroes are taken as a ring of 10, so the one after index 9 is index 0.
 			if (plus == 10) plus = 0;
 			

@@ -224,13 +224,13 @@ public class OwlController : MonoBehaviour
 				// Alternates between sprites 0 and 1, so owlSprites needs at least two entries.
 				lastFireSprite = lastFireSprite == 0 ? 1 : 0;
 				
-				GameObject cplPin = Instantiate(OwlOval, thisTransform.position,
+				GameObject oval = Instantiate(OwlOval, thisTransform.position,
 												Quaternion.Euler(0, 0, angle))
 												as GameObject;
 				
-				(cplPin.GetComponent("SpriteRenderer") as SpriteRenderer).sprite = owlSprites[lastFireSprite];
+				(oval.GetComponent("SpriteRenderer") as SpriteRenderer).sprite = owlSprites[lastFireSprite];
 					
-				cplPin.rigidbody2D.velocity = newDir.normalized * speed;
+				oval.rigidbody2D.velocity = newDir.normalized * speed;
 			}
 				
 			if(Time.time > nextMove) {

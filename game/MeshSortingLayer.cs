@@ -6,7 +6,7 @@ public class MeshSortingLayer : MonoBehaviour
 {
     public string SortingLayer;
 
-	public MeshSortingLayer ():base(){
+	public MeshSortingLayer (){
 		this.SortingLayer = "Player";
 	}
 

@@ -6,7 +6,7 @@ public class ParticlesSortLayerFix : MonoBehaviour
 {
     public string SortingLayer;
 
-	public ParticlesSortLayerFix ():base(){
+	public ParticlesSortLayerFix (){
 		this.SortingLayer = "Player";
 	}
 

@@ -7,7 +7,7 @@ public class SortingLayer : MonoBehaviour
     public string SortingLayerName;
     public int SortingOrder;
 
-	public SortingLayer ():base(){
+	public SortingLayer (){
 		this.SortingLayerName = "Default";
 	}
 

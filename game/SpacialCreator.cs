@@ -10,7 +10,7 @@ public class SpacialCreator : MonoBehaviour
 
 	private GameObjectFactory CoinsPool;
 
-	public SpacialCreator ():base(){
+	public SpacialCreator (){
 		this.frequence = 1f;
 		this.unitIncrement = 0.1f;
 	}
