@@ -174,17 +174,16 @@ public class BgGridCreator : MonoBehaviour
 	{
 		float halfWidth = gridSize.x / 2;
 		float halfHeight = gridSize.y / 2;
-		float size = blockSize;
 		
 		// Inclusive bounds. A gridSize.x of 10 gives 11 columns at -5..5, and 5 gives 6 columns at
 		// -2.5..2.5.
 		for(float i = (-halfWidth); i <= halfWidth; i += 1)
 		{
-			var x = i * size;
+			var x = i * blockSize;
 			
 			for(float j = (-halfHeight); j <= halfHeight; j += 1)
 			{
-				var y = j * size;
+				var y = j * blockSize;
 				var obj = (GameObject)Instantiate(BlockBG,
 							new Vector3(x, y, 0),
 							Quaternion.identity);
